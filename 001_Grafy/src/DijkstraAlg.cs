@@ -150,7 +150,7 @@ namespace Grafy
                 zvyrazneneVrcholy = new VrcholDP[graf.PocetVrcholu];
                 // na začátku jsou zvýrazněny všechny vrcholy grafu
                 int i = 0;
-                foreach (var vrchol in graf.Vrcholy)
+                foreach (VrcholDP vrchol in graf.Vrcholy)
                 {
                     // The array is sized by PocetVrcholu, so this assumes Vrcholy yields exactly
                     // that many items.
@@ -160,7 +160,7 @@ namespace Grafy
                 zvyrazneneHrany = new HranaDP[0];
                 zvyrazneneHranyAlgoritmus = new HranaDP[0];
                 // do haldy vložíme ostatní vrcholy a nastavíme jim ohodnocení na nekonečno
-                foreach (var vrchol in graf.Vrcholy)
+                foreach (VrcholDP vrchol in graf.Vrcholy)
                 {
                     // The start keeps weight 0. Every other vertex starts at infinity, which also
                     // marks it unreached in podkrok1.

@@ -6,7 +6,7 @@ namespace Grafy
     /// <summary>
     /// Mouse position as a Bod, for the graph's mouse-move event.
     /// </summary>
-    public class GrafMouseMoveEventArgs : EventArgs
+    public partial class GrafMouseMoveEventArgs : EventArgs
     {
         public Bod PosMysi { get; private set; }
 

@@ -6,7 +6,7 @@ namespace Grafy
     /// <summary>
     /// Třída reprezentující událost, kdy je myš posunuta nad grafem.
     /// </summary>
-    public class GrafMouseMoveEventArgs : EventArgs
+    public partial class GrafMouseMoveEventArgs : EventArgs
     {
         /// <summary>
         /// Souřadnice X bodu.

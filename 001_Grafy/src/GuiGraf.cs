@@ -599,12 +599,12 @@ namespace Grafy
                 // That call also sets bodyPosun to null.
                 Bod posunPolozky = dejMoznyPosun(posun);
 
-                foreach (PolozkaGuiGraf polozka in oznacenePolozky)
+                foreach (PolozkaGuiGraf oznacenaPolozka in oznacenePolozky)
                 {
                     // Each item is moved before it is added, so it enters the graph and the lookup
                     // dictionary at its final position.
-                    polozka.PosunPolozku(posunPolozky); 
-                    pridejPolozku(polozka);
+                    oznacenaPolozka.PosunPolozku(posunPolozky); 
+                    pridejPolozku(oznacenaPolozka);
                 }
 
                 prekresliGraf();

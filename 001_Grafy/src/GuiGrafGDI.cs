@@ -311,9 +311,11 @@ namespace Grafy
                 this.gif.ZvyraznenaHranaPen.EndCap = LineCap.NoAnchor;
                 this.gif.AlgoritmusHranaPen.EndCap = LineCap.NoAnchor;
             }
+            prvkyGrafuPolozkyGuiGraf.Clear();
             foreach (PolozkaGuiGraf p in polozky)
             {
                 p.PrepoctiHranicniObalku(priblizeni, gif, magnetismus);
+                prvkyGrafuPolozkyGuiGraf.Add(p.Polozka, p);
             }
             prekresliGraf();
         }
@@ -1422,8 +1424,8 @@ namespace Grafy
                 else
                     kVykresleniPolozky = polozky;
 
-                //vyčištění bývalého pozadí
-                if (pozadiPlatnoBitmap != null)
+                //vyčištění bývalého pozadí; pozadí, které panel stále zobrazuje, se ponechá
+                if (pozadiPlatnoBitmap != null && pozadiPlatnoBitmap != platnoDbPanel.BackgroundImage)
                     pozadiPlatnoBitmap.Dispose();
 
                 //nastavení pozadí platna
@@ -1512,11 +1514,17 @@ namespace Grafy
                             zvyrazniPolozku(p, platnoGraphics);
                 }
 
-                // With nastavitPozadi the bitmap becomes the panel's persistent background;
-                // otherwise it is only blitted once, as during a drag where the dragged items are
-                // missing from it and are drawn into the frame buffer instead.
+                // With nastavitPozadi the bitmap becomes the panel's persistent background and the
+                // one it replaces is released; otherwise it is only blitted once, as during a drag
+                // where the dragged items are missing from it and are drawn into the frame buffer
+                // instead, while the panel keeps its current background.
                 if (nastavitPozadi)
+                {
+                    Image puvodniPozadi = platnoDbPanel.BackgroundImage;
                     platnoDbPanel.BackgroundImage = pozadiPlatnoBitmap;
+                    if (puvodniPozadi != null)
+                        puvodniPozadi.Dispose();
+                }
                 else
                 {
                     // The bitmap's Graphics is released before a panel Graphics is created; both

@@ -151,6 +151,7 @@ namespace Grafy
             dokonceno = false;
             Text += " - algoritmus běží";
 
+            stavTextBox.SelectionLength = 0;
             stavTextBox.Text = "";
             posledniPoziceTextBox = 0;
             nastavStavTextBox("START: Inicializace algoritmu");
@@ -336,6 +337,7 @@ namespace Grafy
                     doComboBox.SelectedItem = vrchol;
                 }
             }
+            stavTextBox.SelectionLength = 0;
             stavTextBox.Text = "";
             krok = 0;
             stopButton.Enabled = false;
