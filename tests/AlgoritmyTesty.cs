@@ -45,17 +45,30 @@ public class AlgoritmyTesty
     }
 
     [Fact]
-    public void DijkstraNajdeCestuIPriDruhemSpusteni()
+    public void DijkstraKrokyAutomatickyIZastaveny()
     {
         using (GrafForm grafForm = trojuhelnik("5"))
         {
-            for (int beh = 0; beh < 2; beh++)
+            spustAKrokuj(grafForm, new DijkstraAlg(), "Nejkratší cesta");
+            Assert.Contains("má délku 3 jednotek a prochází přes vrcholy: \r\n\"A\" - \"B\" - \"C\"", zaznam(grafForm));
+            ovladac(grafForm).Close();
+            Assert.False(grafForm.ProbihaAlgoritmus);
+
+            // znovu spuštěný algoritmus se automaticky krokuje až do konce
+            grafForm.HledejNejkratsiCestu(new DijkstraAlg());
+            Prvek<TrackBar>(ovladac(grafForm), "rychlostTrackBar").Value = 100;
+            Odpovez(() =>
             {
-                spustAKrokuj(grafForm, new DijkstraAlg(), "Nejkratší cesta");
-                Assert.Contains("má délku 3 jednotek a prochází přes vrcholy: \r\n\"A\" - \"B\" - \"C\"", zaznam(grafForm));
-                ovladac(grafForm).Close();
-                Assert.False(grafForm.ProbihaAlgoritmus);
-            }
+                Prvek<CheckBox>(ovladac(grafForm), "startPauseCheckBox").Checked = true;
+                while (!zaznam(grafForm).Contains("Nejkratší cesta"))
+                    Application.DoEvents();
+            }, Ok);
+            Assert.Contains("má délku 3 jednotek", zaznam(grafForm));
+
+            // zastavení běžícího algoritmu
+            Prvek<Button>(ovladac(grafForm), "dalsiButton").PerformClick();
+            Assert.Equal(new[] { "Přerušeno (Dijkstrův algoritmus)" }, Odpovez(() => Prvek<Button>(ovladac(grafForm), "stopButton").PerformClick(), Ok));
+            Assert.Contains("STOP: ", zaznam(grafForm));
         }
     }
 
@@ -107,6 +120,10 @@ public class AlgoritmyTesty
             PolozkaGuiGraf[] zvyraznene = Pole<PolozkaGuiGraf[]>(Pole<GuiGraf>(grafForm, "guiGraf"), "oznacenePolozkyAlgoritmus");
             Assert.Equal(new[] { "A", "B", "C" }, zvyraznene.Select(p => p.Polozka).OfType<VrcholDP>().Select(v => v.Nazev).OrderBy(n => n));
             Assert.Equal(new double[] { 1, 2 }, zvyraznene.Select(p => p.Polozka).OfType<HranaDP>().Select(h => h.Ohodnoceni).OrderBy(o => o));
+
+            // zavřením grafu se zavřou i okna s maticemi
+            Odpovez(() => grafForm.Close(), Vysledek(DialogResult.No));
+            Assert.True(vzdalenosti.IsDisposed);
         }
     }
 

@@ -124,6 +124,7 @@ public class MainFormTesty
         using (MainForm mainForm = new MainForm())
         {
             GrafForm grafForm = novyGraf(mainForm);
+            Pole<ZoomBar>(mainForm, "zoomBar").Value = 200;
             Odpovez(() => Nabidka(mainForm, "Soubor", "Uložit"), Soubor(soubor));
             Assert.True(grafForm.Ulozen);
             Assert.Equal("Graf 1", grafForm.Text);
@@ -136,6 +137,7 @@ public class MainFormTesty
             Assert.NotSame(grafForm, otevreny);
             Assert.Equal("Graf 1", otevreny.Text);
             Assert.Equal("A", Graf(otevreny).Vrcholy.Cast<VrcholDP>().Single().Nazev);
+            Assert.Equal(1600, otevreny.Controls.OfType<DbPanel>().Single().Width);
         }
     }
 

@@ -372,6 +372,7 @@ namespace Grafy
             {
                 if (aktualniAlgoritmus != null)
                     aktualniAlgoritmus.Dispose();
+                aktualniAlgoritmus = alg;
                 ovladaniAlgoritmuForm.Algoritmus = alg;
                 ovladaniAlgoritmuForm.Show(graf);
             }

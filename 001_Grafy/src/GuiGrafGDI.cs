@@ -242,7 +242,7 @@ namespace Grafy
            : this(rodicForm, graf, sirka, vyska, gif, magnetismus, popisky, zobrazitOhodnoceni)
         {
             this.popisky = popisky;
-            this.priblizeni = priblizeni;
+            this.Priblizeni = priblizeni;
             this.polozky = polozky;
             // Counters for default names continue from the loaded graph's sizes.
             vrcholCislo = graf.PocetVrcholu;
