@@ -115,8 +115,7 @@ public class AlgoritmyTesty
             // klik na buňku C -> A zvýrazní cestu C - B - A
             grid.Selection.ActivePosition.Row = 3;
             grid.Selection.ActivePosition.Column = 1;
-            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            Udalost(grid, "MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             PolozkaGuiGraf[] zvyraznene = Pole<PolozkaGuiGraf[]>(Pole<GuiGraf>(grafForm, "guiGraf"), "oznacenePolozkyAlgoritmus");
             Assert.Equal(new[] { "A", "B", "C" }, zvyraznene.Select(p => p.Polozka).OfType<VrcholDP>().Select(v => v.Nazev).OrderBy(n => n));
             Assert.Equal(new double[] { 1, 2 }, zvyraznene.Select(p => p.Polozka).OfType<HranaDP>().Select(h => h.Ohodnoceni).OrderBy(o => o));

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Grafy;
 using Xunit;
@@ -88,11 +87,6 @@ public class MainFormTesty
         }
     }
 
-    private static void klavesa(MainForm mainForm, Keys klavesa)
-    {
-        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm, new object[] { new KeyEventArgs(klavesa) });
-    }
-
     [Fact]
     public void ZpetAZnovuNabidkouIKlavesami()
     {
@@ -100,14 +94,14 @@ public class MainFormTesty
         {
             novyGraf(mainForm);
             Assert.False(PolozkaNabidky(mainForm, "Úpravy", "Znovu").Enabled);
-            klavesa(mainForm, Keys.Control | Keys.Z);
+            Udalost(mainForm, "KeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
             Assert.Equal(0, pocetVrcholu(mainForm));
             Assert.False(PolozkaNabidky(mainForm, "Úpravy", "Zpět").Enabled);
 
             // má-li fokus textové pole ZoomBaru, klávesy patří jemu
             Control zoomTextBox = Pole<ZoomBar>(mainForm, "zoomBar").Controls["zoomTextBox"];
             zoomTextBox.Focus();
-            klavesa(mainForm, Keys.Control | Keys.Y);
+            Udalost(mainForm, "KeyDown", new KeyEventArgs(Keys.Control | Keys.Y));
             Assert.Equal(0, pocetVrcholu(mainForm));
             Nabidka(mainForm, "Úpravy", "Znovu");
             Assert.Equal(1, pocetVrcholu(mainForm));

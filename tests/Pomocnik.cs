@@ -107,12 +107,16 @@ static class Pomocnik
         return polozka;
     }
 
+    /// <summary>Vyvolá na ovládacím prvku událost (MouseMove, MouseClick, KeyDown, ...) tak, jako by přišla od uživatele.</summary>
+    public static void Udalost(Control prvek, string udalost, EventArgs e)
+    {
+        typeof(Control).GetMethod("On" + udalost, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prvek, new object[] { e });
+    }
+
     /// <summary>Vyvolá na plátně grafu událost myši (MouseMove, MouseDown, MouseUp).</summary>
     public static void Mys(GrafForm grafForm, string udalost, double x, double y, MouseButtons tlacitko = MouseButtons.Left)
     {
-        DbPanel platno = grafForm.Controls.OfType<DbPanel>().Single();
-        typeof(Control).GetMethod("On" + udalost, BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(platno, new object[] { new MouseEventArgs(tlacitko, 1, (int)x, (int)y, 0) });
+        Udalost(grafForm.Controls.OfType<DbPanel>().Single(), udalost, new MouseEventArgs(tlacitko, 1, (int)x, (int)y, 0));
     }
 
     /// <summary>Najede myší na bod a klikne.</summary>

@@ -114,7 +114,7 @@ namespace Grafy
         private void aktualizujPrikazy()
         {
             GrafForm graf = aktivniGraf;
-            bool jeGraf = graf != null && !graf.IsDisposed;
+            bool jeGraf = graf != null;
             bool upravy = jeGraf && !graf.ProbihaAlgoritmus;
 
             ulozitMenuItem.Enabled = jeGraf;
@@ -139,7 +139,7 @@ namespace Grafy
         private void MainForm_MdiChildActivate(object sender, EventArgs e)
         {
             GrafForm graf = aktivniGraf;
-            if (graf != null && !graf.IsDisposed)
+            if (graf != null)
             {
                 zoomBar.ValueFloat = graf.DejPriblizeniGrafu();
                 popiskyMenuItem.Checked = graf.DejNastaveniZobrazeniPopisku();
@@ -241,13 +241,11 @@ namespace Grafy
         private void zpetMenuItem_Click(object sender, EventArgs e)
         {
             aktivniGraf.Zpet();
-            aktualizujPrikazy();
         }
 
         private void znovuMenuItem_Click(object sender, EventArgs e)
         {
             aktivniGraf.Znovu();
-            aktualizujPrikazy();
         }
 
         private void vyjmoutMenuItem_Click(object sender, EventArgs e)

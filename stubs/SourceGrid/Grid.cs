@@ -91,16 +91,12 @@ namespace SourceGrid
             get { return Font.Height + CellPadding; }
         }
 
+        /// <summary>A new size starts with empty cells, each column 50 pixels wide.</summary>
         private void resize(int rows, int cols)
         {
-            ICell[,] kept = new ICell[rows, cols];
-            for (int r = 0; r < Math.Min(rows, RowsCount); r++)
-                for (int c = 0; c < Math.Min(cols, ColumnsCount); c++)
-                    kept[r, c] = cells[r, c];
-            cells = kept;
-            int old = widths.Length;
-            Array.Resize(ref widths, cols);
-            for (int c = old; c < cols; c++)
+            cells = new ICell[rows, cols];
+            widths = new int[cols];
+            for (int c = 0; c < cols; c++)
                 widths[c] = 50;
             updateScrollSize();
         }
