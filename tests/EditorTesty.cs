@@ -55,10 +55,10 @@ public class EditorTesty
     {
         using (GrafForm grafForm = NovyGraf(true))
         {
-            PridejVrcholy(grafForm, "A", 100, 100, "B", 300, 100);
+            PridejVrcholy(grafForm, "A", 100, 100, "B", 300, 100, "C", 500, 400);
             PridejHranu(grafForm, 100, 100, 300, 100, "2");
             PridejHranu(grafForm, 100, 100, 300, 100, "3");
-            PridejHranu(grafForm, 100, 100, 100, 100, "4");
+            PridejHranu(grafForm, 500, 400, 500, 400, "4");
 
             HranaDP[] h = hrany(grafForm);
             Assert.Equal(new double[] { 2, 3, 4 }, h.Select(x => x.Ohodnoceni).OrderBy(x => x));
@@ -77,6 +77,17 @@ public class EditorTesty
             Assert.Equal(7, prima.Ohodnoceni);
             Assert.Equal("B", prima.PocatecniVrchol.Nazev);
             Assert.Contains(prima, vrchol(grafForm, "A").VstupujiciHrany);
+
+            // obrácení smyčky prohodí konce její křivky
+            PolozkaHranaGuiGraf smycka = polozky.Single(p => ((HranaDP)p.Polozka).JeSmycka);
+            Bod[] b = smycka.BodyKrivka.ToArray();
+            Bod stred = (b[0] + b[1] * 3 + b[2] * 3 + b[3]) / 8;
+            Odpovez(() => Klik(grafForm, stred.X, stred.Y, MouseButtons.Right), f =>
+            {
+                ((Button)f.Controls["zmenaOrientaceButton"]).PerformClick();
+                Ok(f);
+            });
+            Assert.Same(b[3], smycka.BodyKrivka[0]);
         }
     }
 

@@ -350,9 +350,7 @@ namespace Grafy
         /// </summary>
         public void ZmenOrientaci()
         {
-            PolozkaVrcholGuiGraf temp = incVrcholy[0];
-            incVrcholy[0] = incVrcholy[1];
-            incVrcholy[1] = temp;
+            Array.Reverse(incVrcholy);
 
             KnihovnaTrid.Bod t = bodyKrivka[0];
             bodyKrivka[0] = bodyKrivka [3];
