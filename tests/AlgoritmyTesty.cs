@@ -120,6 +120,11 @@ public class AlgoritmyTesty
             Assert.Equal(new[] { "A", "B", "C" }, zvyraznene.Select(p => p.Polozka).OfType<VrcholDP>().Select(v => v.Nazev).OrderBy(n => n));
             Assert.Equal(new double[] { 1, 2 }, zvyraznene.Select(p => p.Polozka).OfType<HranaDP>().Select(h => h.Ohodnoceni).OrderBy(o => o));
 
+            // nový běh bez koncového vrcholu ukončený odpovědí Ne: klik na buňku už nic nečte
+            Prvek<ComboBox>(ovladac(grafForm), "doComboBox").SelectedIndex = 0;
+            Odpovez(() => Prvek<Button>(ovladac(grafForm), "dalsiButton").PerformClick(), Vysledek(DialogResult.No), Ok);
+            Udalost(grid, "MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
             // zavřením grafu se zavřou i okna s maticemi
             Odpovez(() => grafForm.Close(), Vysledek(DialogResult.No));
             Assert.True(vzdalenosti.IsDisposed);

@@ -120,9 +120,15 @@ public class EditorTesty
             Assert.True(hrana.Krivka);
             Assert.Equal(30, hrana.BodyKrivka[1].Y);
 
-            // nástroj vrcholů: tažení vrcholu
+            // nástroj vrcholů: tažení vrcholu; jeho obálka jde během tažení s ním
             grafForm.NastavPracovniNastroj(PracovniNastroj.EditaceVrcholu);
-            presun(100, 100, 150, 200);
+            PolozkaGuiGraf a = Pole<GuiGraf>(grafForm, "guiGraf").DejPolozky().Single(p => p.Polozka == vrchol(grafForm, "A"));
+            Mys(grafForm, "MouseMove", 100, 100, MouseButtons.None);
+            Mys(grafForm, "MouseDown", 100, 100);
+            Mys(grafForm, "MouseMove", 120, 150, MouseButtons.Left);
+            Assert.True(a.HranicniObalka.LeziBodUvnitrObalky(new Bod(120, 150)));
+            Mys(grafForm, "MouseUp", 120, 150);
+            presun(120, 150, 150, 200);
             Assert.Equal(150, vrchol(grafForm, "A").Poloha.X);
             Assert.Equal(200, vrchol(grafForm, "A").Poloha.Y);
 

@@ -17,6 +17,11 @@ public class StromyTesty
         return uzel == null ? 0 : 1 + Math.Max(vyska(uzel.LevySyn), vyska(uzel.PravySyn));
     }
 
+    private static bool vyvazeny(UzelBvs<int> uzel)
+    {
+        return uzel == null || (Math.Abs(vyska(uzel.LevySyn) - vyska(uzel.PravySyn)) <= 1 && vyvazeny(uzel.LevySyn) && vyvazeny(uzel.PravySyn));
+    }
+
     [Fact]
     public void VkladaniHledaniAPruchodPoporadku()
     {
@@ -58,6 +63,19 @@ public class StromyTesty
             strom.OdeberPrvek(i);
         Assert.Equal(new[] { 4, 5, 6, 7, 9, 10, 11, 13, 14, 15 }, strom.Cast<int>());
         Assert.All(strom.Cast<int>(), i => Assert.Equal(i, strom.NajdiPrvek(i)));
+
+        // odebrání kořene i vnitřního uzlu, jehož náhradník leží hlouběji, strom znovu vyváží
+        AvlStromSKorenem maly = new AvlStromSKorenem();
+        foreach (int i in new[] { 2, 1, 4, 3 })
+            maly.VlozPrvek(i);
+        maly.OdeberPrvek(2);
+        Assert.True(vyvazeny(maly.Koren));
+        AvlStromSKorenem vetsi = new AvlStromSKorenem();
+        foreach (int i in new[] { 10, 7, 29, 8, 4, 6, 25, 27, 1, 18, 3, 9 })
+            vetsi.VlozPrvek(i);
+        vetsi.OdeberPrvek(25);
+        Assert.True(vyvazeny(vetsi.Koren));
+        Assert.Equal(new[] { 1, 3, 4, 6, 7, 8, 9, 10, 18, 27, 29 }, vetsi.Cast<int>());
     }
 }
 
@@ -85,13 +103,22 @@ public class FibonaccihoHaldaTesty
             halda.VlozPrvek(i, 100 + i);
         Assert.Equal(0, halda.OdeberMax());
         // po konsolidaci leží prvky ve stromech; snížení priority je z nich odřízne
+        PrvekFibonaccihoHaldy<int> devet = Pomocnik.Pole<PrvekFibonaccihoHaldy<int>>(halda, "vrchol").Syn;
+        PrvekFibonaccihoHaldy<int> jedenact = devet.Syn.NasledujiciBratr;
+        Assert.Equal(new[] { 9, 13, 11 }, new[] { devet.Polozka, devet.Syn.Polozka, jedenact.Polozka });
+        // otec, který ztratí prvního syna, se jen označí; jeho bratr a otec zůstanou na místě
+        halda.ZvysPrioritu(14, 7);
+        halda.ZvysPrioritu(12, 8);
+        Assert.Same(devet, jedenact.Otec);
+        Assert.True(jedenact.Znacka && devet.Syn.Znacka);
+        Assert.False(devet.Znacka);
         halda.ZvysPrioritu(17, 5);
         halda.ZvysPrioritu(11, 6);
         halda.ZvysPrioritu(3, 500);
         Assert.Equal(9, halda.OdeberPrvek(9));
         Assert.Equal(0, halda.OdeberPrvek(42));
-        Assert.Equal(new[] { 17, 11, 1, 2, 3, 4 }, Enumerable.Range(0, 6).Select(i => halda.OdeberMax()));
-        Assert.Equal(new[] { 5, 6, 7, 8, 10, 12, 13, 14, 15, 16, 18, 19 }, Enumerable.Range(0, 12).Select(i => halda.OdeberMax()));
+        Assert.Equal(new[] { 17, 11, 14, 12, 1, 2, 3, 4 }, Enumerable.Range(0, 8).Select(i => halda.OdeberMax()));
+        Assert.Equal(new[] { 5, 6, 7, 8, 10, 13, 15, 16, 18, 19 }, Enumerable.Range(0, 10).Select(i => halda.OdeberMax()));
         Assert.True(halda.Prazdna);
     }
 }

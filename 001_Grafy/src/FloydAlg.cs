@@ -278,8 +278,10 @@ namespace Grafy
         /// <returns>Řetězec s informacemi o zastavení algoritmu</returns>
         public string Stop()
         {
-            // The distance matrix is cleared so no stale result survives an interrupted run.
+            // The distance matrix is cleared, and with it the flag that lets a cell click read
+            // it, so no stale result survives an interrupted run.
             maticeVzdalenosti = null;
+            nalezenyVzdalenosti = false;
             onDokonceno(EventArgs.Empty);
 
             MessageBox.Show("Činnost algoritmu byla přerušena uživatelem.", "Přerušeno (Floydův algoritmus)", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

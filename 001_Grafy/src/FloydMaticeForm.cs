@@ -146,6 +146,8 @@ namespace Grafy
 			{
 				foreach(Object[] zmenenaData in zmeneneBunkyData)
 				{
+					if (zmenenaData[2] == null)
+						continue;
 					// Each changed cell is saved in grid coordinates, one above the matrix index,
 					// so the next call can reset it.
 					Array.Resize(ref bunkyZmeneneVMinulemKroku, bunkyZmeneneVMinulemKroku.Length + 1);

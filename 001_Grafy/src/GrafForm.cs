@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using KnihovnaTrid;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing.Imaging;
 
@@ -353,6 +354,7 @@ namespace Grafy
                 graf.OrientovanyGraf = grafDialog.OrientovanyGraf;
                 guiGraf.RozmeryPlochy = new Bod(grafDialog.SirkaPlatna, grafDialog.VyskaPlatna);
             }
+            grafDialog.Dispose();
         }
         /// <summary>
         /// Otevre okno s vlastnostmi grafu
@@ -361,6 +363,7 @@ namespace Grafy
         {
             VlastnostiGrafuForm vlastnostiForm = new VlastnostiGrafuForm(graf);
             vlastnostiForm.ShowDialog();
+            vlastnostiForm.Dispose();
         }
         /// <summary>
         /// Najde a zvýrazní nejkratší cestu mezi dvěmi danými vrcholy podle algoritmu zvoleného v parametru.
@@ -388,12 +391,12 @@ namespace Grafy
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 ImageFormat format;
-                string pripona = saveFileDialog.FileName.Substring(saveFileDialog.FileName.Length - 3);
-                if (pripona == "png")
+                string pripona = Path.GetExtension(saveFileDialog.FileName).ToLowerInvariant();
+                if (pripona == ".png")
                     format = ImageFormat.Png;
                 else
                 {
-                    if (pripona == "jpg")
+                    if (pripona == ".jpg" || pripona == ".jpeg")
                         format = ImageFormat.Jpeg;
                     else
                         format = ImageFormat.Bmp;
@@ -455,6 +458,7 @@ namespace Grafy
         private void nactiDataZeStreamu(Stream stream, out GrafDP graf, out PolozkaGuiGraf[] polozky, out Bod rozmeryPlochy, out float magnetismus, out bool popisky, out bool zobrazitOhodnoceni, out float priblizeni, out GrafickeInformaceGrafu gif)
         {
             BinaryFormatter formater = new BinaryFormatter();
+            formater.Binder = new TypyGrafuBinder();
             stream.Seek(0, SeekOrigin.Begin);
             object[] datagrafu = (object[])formater.Deserialize(stream);
             graf = (GrafDP)datagrafu[0];
@@ -477,6 +481,22 @@ namespace Grafy
             gif.AlgoritmusHranaPen = new Pen((Color)formater.Deserialize(stream), (float)formater.Deserialize(stream));
             gif.AlgoritmusVrcholObrysPen = new Pen((Color)formater.Deserialize(stream), (float)formater.Deserialize(stream));
             gif.AlgoritmusVrcholVyplnBrush = new SolidBrush((Color)formater.Deserialize(stream));
+        }
+        /// <summary>
+        /// Pustí ze streamu jen typy grafu (sestavení Grafy a KnihovnaTrid) a hodnoty, které do něj
+        /// ukládá ulozDataDoStreamu; jiný typ čtení souboru zastaví.
+        /// </summary>
+        private sealed class TypyGrafuBinder : SerializationBinder
+        {
+            private static readonly Type[] povoleneTypy = { typeof(bool), typeof(float), typeof(Color), typeof(Font), typeof(FontStyle), typeof(GraphicsUnit) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type typ = Type.GetType(typeName + ", " + assemblyName);
+                if (typ == null || (typ.Assembly != typeof(GrafDP).Assembly && typ.Assembly != typeof(Bod).Assembly && Array.IndexOf(povoleneTypy, typ) < 0))
+                    throw new SerializationException("Typ " + typeName + " do souboru grafu nepatří.");
+                return typ;
+            }
         }
         /// <summary>
         /// Uloží data grafu do stremu (Graf, Grafické infromace, Přiblížení, Magnetismus).

@@ -80,14 +80,6 @@ namespace Grafy
             get { return gif;}
             set
             {
-                // The arrow caps are set on the current pens before the new settings are copied
-                // in, so they sit on the old object that is replaced a few lines below.
-                if (graf.OrientovanyGraf)
-                {
-                    gif.HranaPen.EndCap = LineCap.ArrowAnchor;
-                    gif.ZvyraznenaHranaPen.EndCap = LineCap.ArrowAnchor;
-                    gif.AlgoritmusHranaPen.EndCap = LineCap.ArrowAnchor;
-                }
                 // Only pen widths and the circle outline diameter change how large an item's
                 // bounding box is, so only a change in one of them forces every box to be
                 // recomputed.
@@ -108,6 +100,14 @@ namespace Grafy
                 }
                 else
                     gif = (GrafickeInformaceGrafu)value.Clone();
+
+                // The arrow caps are set on the new pens once they are copied in.
+                if (graf.OrientovanyGraf)
+                {
+                    gif.HranaPen.EndCap = LineCap.ArrowAnchor;
+                    gif.ZvyraznenaHranaPen.EndCap = LineCap.ArrowAnchor;
+                    gif.AlgoritmusHranaPen.EndCap = LineCap.ArrowAnchor;
+                }
 
                 // Every branch ends with a redraw and a change notification, including the case
                 // where nothing that matters was changed.
@@ -583,10 +583,15 @@ namespace Grafy
                         oznacenePolozky[oznacenePolozky.Length - 1] = kopieHrany;
                     }
                 }
-                // This call also fills bodyPosun, and the division on the next line depends on
-                // that. If the group is rescaled, bodyPosun holds the scaled points. posun,
-                // however, was summed before the scaling.
-                zmensiGrafPokudJeNutne(oznacenePolozky);
+                // This call also fills bodyPosun, and the division below depends on that. If the
+                // group is rescaled, bodyPosun holds the scaled points, and posun is summed again
+                // from them.
+                if (zmensiGrafPokudJeNutne(oznacenePolozky))
+                {
+                    posun = new Bod(0, 0);
+                    foreach (Bod bod in bodyPosun)
+                        posun += bod;
+                }
                 // Example: vertices at (0,0) and (100,50) sum to (100,50). Divided by 2 points,
                 // that gives the centroid (50,25).
                 posun = posun / (double)bodyPosun.Length;

@@ -1126,8 +1126,11 @@ namespace Grafy
                 moznosti.AddArc(0, 0, seſikmeni, seſikmeni, 180, 90);
                 moznosti.CloseFigure();
 
-                bublinaGraphics.FillPath(new SolidBrush(Color.FromKnownColor(KnownColor.Info)), moznosti);
-                bublinaGraphics.DrawPath(new Pen(Color.FromKnownColor(KnownColor.ControlDarkDark)), moznosti);
+                using (SolidBrush bublinaBrush = new SolidBrush(Color.FromKnownColor(KnownColor.Info)))
+                    bublinaGraphics.FillPath(bublinaBrush, moznosti);
+                using (Pen bublinaPen = new Pen(Color.FromKnownColor(KnownColor.ControlDarkDark)))
+                    bublinaGraphics.DrawPath(bublinaPen, moznosti);
+                moznosti.Dispose();
 
                 bublinaGraphics.DrawString(text, gif.PopiskyFont, gif.PopiskyBrush, 
                     new RectangleF(new Point(5, 5), velikostTextu), StringFormat.GenericDefault);
@@ -1140,6 +1143,7 @@ namespace Grafy
 
                 if (frameBufferBmp == null) nastavFrameBuffer();
                 frameBufferGraphics.DrawImageUnscaled(bublinaBmp, predchoziPolohaKurzoru.ToPoint());
+                bublinaBmp.Dispose();
             }
         }
 
@@ -1623,7 +1627,7 @@ namespace Grafy
                     float x = Math.Max((float)((PolozkaVrcholGuiGraf)polozka).Poloha.X - (tisk.Width / 2), 0);
                     if (x + tisk.Width >= rozmeryPlatnaPriblizeni.X)
                         x = (float)rozmeryPlatnaPriblizeni.X - tisk.Width;
-                    float y = (float)((PolozkaVrcholGuiGraf)polozka).Poloha.Y - tisk.Height - gif.PrumerObrysKruhu - 2;
+                    float y = (float)((PolozkaVrcholGuiGraf)polozka).Poloha.Y - gif.PopiskyFont.SizeInPoints - gif.PrumerObrysKruhu - 2;
                     if (y < 0)
                         y = (float)((PolozkaVrcholGuiGraf)polozka).Poloha.Y + gif.PrumerObrysKruhu + 2;
                     gr.FillRectangle(pozadiStetec, (int)x, (int)y, tisk.Width, tisk.Height);

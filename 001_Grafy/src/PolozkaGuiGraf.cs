@@ -78,7 +78,7 @@ namespace Grafy
             graphics.Dispose();
             popisekBitmap.Dispose();
 
-            popisekBitmap = new Bitmap((int)velikostPopisek.Width, (int)velikostPopisek.Height);
+            popisekBitmap = new Bitmap(Math.Max(1, (int)velikostPopisek.Width), Math.Max(1, (int)velikostPopisek.Height));
             graphics = Graphics.FromImage(popisekBitmap);
             graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
             graphics.DrawString(popisek, gif.PopiskyFont, gif.PopiskyBrush, 0, 0);

@@ -113,7 +113,9 @@ namespace Grafy
                 Double phi = Math.PI / 3;
                 // Loop control points reach 120 to 139 px past the rim, without scaling by zoom.
                 int odsuvVrcholu = rGen.Next(120, 140);
-                vektor = new Bod(rGen.Next(-20, 20), rGen.Next(-20, 20));
+                do
+                    vektor = new Bod(rGen.Next(-20, 20), rGen.Next(-20, 20));
+                while (vektor.X == 0 && vektor.Y == 0);
                 vektor /= Math.Sqrt(Math.Pow(vektor.X, 2) + Math.Pow(vektor.Y, 2));
                 Bod vektor2 = new Bod(vektor.X * Math.Cos(phi) - vektor.Y * Math.Sin(phi), vektor.X * Math.Sin(phi) + vektor.Y * Math.Cos(phi));  //postaveni o pi/3 pomoci matice rotace pzn: souradnice y jsou jakoby otocene kvuli prevratu osy y, proto ve druhem radku kosinus predchozi sinus
                 Bod bod2 = pocatekPoz + vektor * (vzdalKonceSipekOdStreduVrcholu + odsuvVrcholu);
@@ -394,7 +396,8 @@ namespace Grafy
                 Graphics g = Graphics.FromImage(oblastVyberu);
                 // A pen twice the tolerance wide paints black exactly the pixels within
                 // magnetismusSCarou of the curve; points are shifted to the bitmap origin.
-                g.DrawBezier(new Pen(Color.Black, magnetismusSCarou * 2),
+                using (Pen oblastVyberuPen = new Pen(Color.Black, magnetismusSCarou * 2))
+                    g.DrawBezier(oblastVyberuPen,
                                 (bodyKrivka[0] - hranicniObalka.HorniLevy).ToPointF(),
                                 (bodyKrivka[1] - hranicniObalka.HorniLevy).ToPointF(),
                                 (bodyKrivka[2] - hranicniObalka.HorniLevy).ToPointF(),

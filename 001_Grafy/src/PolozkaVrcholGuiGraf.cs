@@ -40,6 +40,12 @@ namespace Grafy
 				polohaPriblizeni = value;
 				vrchol.Poloha = polohaPriblizeni / priblizeni;
 
+				//Vytvoření obalky
+				hranicniObalka = new HranicniObalka(
+								new Bod(polohaPriblizeni.X - magOdStredu, polohaPriblizeni.Y - magOdStredu),
+								new Bod(polohaPriblizeni.X + magOdStredu, polohaPriblizeni.Y + magOdStredu)
+					);
+
 				// Each incident edge recomputes itself from the moved vertex; the null check
 				// covers deserialized or copied items whose edge array was never set.
 				if (incHrany != null)
@@ -92,9 +98,9 @@ namespace Grafy
 
 		public PolozkaVrcholGuiGraf(VrcholDP vrchol, float priblizeni, GrafickeInformaceGrafu gif, float magnetismus)
 		{
-			// The hit radius is the magnetism margin plus half the circle diameter; magnetism 5
-			// and diameter 20 give 15.
-			magOdStredu = magnetismus + gif.PrumerObrysKruhu / 2;
+			// The hit radius is the magnetism margin plus half the circle diameter and half the
+			// outline pen width; magnetism 5, diameter 20 and a 2 px pen give 16.
+			magOdStredu = magnetismus + gif.PrumerObrysKruhu / 2 + gif.VrcholObrysPen.Width / 2;
 			this.vrchol = vrchol;
 			this.priblizeni = priblizeni;
 
@@ -152,8 +158,7 @@ namespace Grafy
 		/// <param name="magnetismus">Okolí kolem bodu, které je vázáno</param>
 		public override void PrepoctiHranicniObalku(float priblizeni, GrafickeInformaceGrafu gif, float magnetismus)
 		{
-			// Unlike the constructor, this radius also adds half the outline pen width, so after a
-			// zoom the hit area is slightly larger.
+			// The same radius as the constructor's, half the outline pen width included.
 			magOdStredu = magnetismus + gif.PrumerObrysKruhu / 2 + gif.VrcholObrysPen.Width / 2;
 			this.priblizeni = priblizeni;
 

@@ -259,8 +259,8 @@ namespace Grafy
         private void zoomTextBox_Leave(object sender, EventArgs e)
         {
             int val;
-            // Text that does not parse, or the current value, just restores the displayed
-            // percentage.
+            // Text that parses to another value moves the track bar; the displayed percentage is
+            // then restored in every case, also when the clamped value equals the current one.
             if (int.TryParse(zoomTextBox.Text, out val) && val != trackBar.Value)
             {
                 if (val >= minimum && val <= maximum)
@@ -274,8 +274,7 @@ namespace Grafy
                             trackBar.Value = maximum;
                 }
             }
-            else
-                zoomTextBox.Text = trackBar.Value.ToString() +"%";
+            zoomTextBox.Text = trackBar.Value.ToString() +"%";
         }
     }
 }

@@ -37,13 +37,30 @@ namespace KnihovnaTrid {
         /// </summary>
         /// <param name="polozka">Hledany prvek pro odebrani</param>
         public override UzelBvs<T> OdeberPrvek(T polozka) {
+            // The tree gets lower where its node is actually taken out: for a leaf under its
+            // parent, otherwise under the old parent of the replacement (the same one that the
+            // base class picks), or at the replacement itself when it was the removed node's son.
+            UzelBvs<T> nahradnik = NajdiPrvek(new UzelBvs<T>(null, null, null, polozka));
+            if (nahradnik != null && nahradnik.LevySyn != null)
+            {
+                nahradnik = nahradnik.LevySyn;
+                while (nahradnik.PravySyn != null)
+                    nahradnik = nahradnik.PravySyn;
+            }
+            else if (nahradnik != null && nahradnik.PravySyn != null)
+            {
+                nahradnik = nahradnik.PravySyn;
+                while (nahradnik.LevySyn != null)
+                    nahradnik = nahradnik.LevySyn;
+            }
+            UzelBvs<T> otecNahradnika = nahradnik == null ? null : nahradnik.Otec;
+
             UzelAvlStromu<T> prvek = base.OdeberPrvek(polozka) as UzelAvlStromu<T>;
 
             if (prvek != null)
             {
-                // Rebalancing starts at the parent that the removed node had at the time it was
-                // removed.
-                UzelAvlStromu<T> aktualniPrvek = prvek.Otec as UzelAvlStromu<T>;
+                // Rebalancing starts there and climbs to the root.
+                UzelAvlStromu<T> aktualniPrvek = (otecNahradnika == prvek ? nahradnik : otecNahradnika) as UzelAvlStromu<T>;
 
                 while (aktualniPrvek != null)
                 {

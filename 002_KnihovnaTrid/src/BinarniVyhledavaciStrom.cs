@@ -257,8 +257,7 @@ namespace KnihovnaTrid
 
                 nahradnik.Otec = prvek.Otec;
             }
-            // The removed node is returned with its old links, which lets callers start
-            // rebalancing at its parent.
+            // The removed node is returned with its old links.
             return prvek;
         }
 

@@ -187,14 +187,14 @@ namespace KnihovnaTrid {
         /// </summary>
         /// <param name="prvek">Prvek, na nemz je provadena kontrola.</param>
         private void rekurzivniOddeleni(PrvekFibonaccihoHaldy<T> prvek) {
-            // Cascading cut: a parent that loses a second child is cut as well, and the check
-            // continues upward.
+            // Cascading cut: prvek has just lost a child; losing a second one cuts it as well, and
+            // the check continues upward.
             PrvekFibonaccihoHaldy<T> otec = prvek.Otec;
 
-            // Neoznaceny otec se oznaci; oznaceny otec se oddeli od prvku a kontrola pokracuje smerem nahoru.
+            // Neoznaceny prvek (neni-li korenem) se oznaci; oznaceny prvek se oddeli od sveho otce a kontrola pokracuje smerem nahoru.
             if (otec != null) {
-                if (otec.Znacka == false) {
-                    otec.Znacka = true;
+                if (prvek.Znacka == false) {
+                    prvek.Znacka = true;
                 } else {
                     this.oddel(otec, prvek);
                     this.rekurzivniOddeleni(otec);

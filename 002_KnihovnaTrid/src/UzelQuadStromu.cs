@@ -46,6 +46,7 @@ namespace KnihovnaTrid
             this.sirka = sirka;
             this.vyska = vyska;
             this.polozka = polozka;
+            this.obsahujePolozku = true;
         }
 
         public UzelQuadStromu(double levyHorniX, double levyHorniY, double sirka, double vyska, UzelCtyrcestnehoStromu<T> otec, T polozka)
@@ -55,6 +56,7 @@ namespace KnihovnaTrid
             this.sirka = sirka;
             this.vyska = vyska;
             this.polozka = polozka;
+            this.obsahujePolozku = true;
         }
 
         public Bod PolohaPolozky
