@@ -224,8 +224,8 @@ namespace Grafy
 					Double obsah = matice[i-1,j-1];
 
 					// Shown values are rounded to three decimal places.
-					if (grid[i, j] == null) grid[i, j] = new Cell(Math.Round(obsah, 3).ToString());
-					else grid[i, j].Value = Math.Round(obsah, 3).ToString();
+					if (grid[i, j] == null) grid[i, j] = new Cell(Math.Round(obsah, Konstanty.Zaokrouhlovani).ToString());
+					else grid[i, j].Value = Math.Round(obsah, Konstanty.Zaokrouhlovani).ToString();
 
 					grid[i,j].View = bunkaView;
 				}

@@ -138,8 +138,8 @@ namespace Grafy
             this.InitializeComponent();
             this.Text = nazevGrafu;
             graf = new GrafDP(nazevGrafu, orientovanyGraf);
-            historieZnovu = new Zasobnik<MemoryStream>(30);
-            historieZpet = new Zasobnik<MemoryStream>(30);
+            historieZnovu = new Zasobnik<MemoryStream>(Konstanty.HistoriePolozek);
+            historieZpet = new Zasobnik<MemoryStream>(Konstanty.HistoriePolozek);
             guiGraf = new GuiGrafGdi(this, graf, sirkaPlochy, vyskaPlochy, gif, magnetismus, popisky, zobrazitOhodnoceni);
             guiGraf.GumaCursor = gumaCursor;
             guiGraf.HranyCursor = hranyCursor;
@@ -157,8 +157,8 @@ namespace Grafy
             this.InitializeComponent();
             using (FileStream stream = new FileStream(cestaSoubor, FileMode.Open))
             {
-                historieZnovu = new Zasobnik<MemoryStream>(30);
-                historieZpet = new Zasobnik<MemoryStream>(30);
+                historieZnovu = new Zasobnik<MemoryStream>(Konstanty.HistoriePolozek);
+                historieZpet = new Zasobnik<MemoryStream>(Konstanty.HistoriePolozek);
 
                 try
                 {
@@ -549,7 +549,7 @@ namespace Grafy
             {
                 if (ovladaniAlgoritmuForm.Visible)
                     ovladaniAlgoritmuForm.Minimalizuj();
-                DialogResult res = MessageBox.Show("Chcete uložit změny grafu \"" + graf.Nazev + "\" do souboru?", "Grafy", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                DialogResult res = MessageBox.Show("Chcete uložit změny grafu \"" + graf.Nazev + "\" do souboru?", Konstanty.NazevAplikace, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 if (res == DialogResult.Cancel)
                 {
                     e.Cancel = true;

@@ -1080,7 +1080,7 @@ namespace Grafy
                 {
                     text = string.Format("název: {0}\r\nohodnocení: {1}\r\npoč. vrch.: {2}\r\nkonc. vrch.: {3}",
                         ((HranaDP)polozkaPodMysi.Polozka).Nazev,
-                        Math.Round(((HranaDP)polozkaPodMysi.Polozka).Ohodnoceni, 3),
+                        Math.Round(((HranaDP)polozkaPodMysi.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani),
                         ((HranaDP)polozkaPodMysi.Polozka).PocatecniVrchol.Nazev,
                         ((HranaDP)polozkaPodMysi.Polozka).KoncovyVrchol.Nazev);
                 }
@@ -1583,7 +1583,7 @@ namespace Grafy
                     //s ohodnocením
                     if (zobrazitOhodnoceniVrcholu)
                     {
-                        SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)((PolozkaVrcholGuiGraf)polozka).Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                        SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)((PolozkaVrcholGuiGraf)polozka).Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                         float x = Math.Max((float)((PolozkaVrcholGuiGraf)polozka).Poloha.X - Math.Max(popisekBmp.Width / 2, tisk.Width / 2), 0);
                         // Labels are kept within the canvas width; these positions must match
                         // vykresliVrchol exactly or erasing leaves traces.
@@ -1623,7 +1623,7 @@ namespace Grafy
                 }
                 else if (zobrazitOhodnoceniVrcholu)
                 {
-                    SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)((PolozkaVrcholGuiGraf)polozka).Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                    SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)((PolozkaVrcholGuiGraf)polozka).Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                     float x = Math.Max((float)((PolozkaVrcholGuiGraf)polozka).Poloha.X - (tisk.Width / 2), 0);
                     if (x + tisk.Width >= rozmeryPlatnaPriblizeni.X)
                         x = (float)rozmeryPlatnaPriblizeni.X - tisk.Width;
@@ -1656,7 +1656,7 @@ namespace Grafy
                 if (popisky)
                 {
                     Bitmap popisekBmp = ((PolozkaHranaGuiGraf)polozka).PopisekBitmap;
-                    SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)((PolozkaHranaGuiGraf)polozka).Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                    SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)((PolozkaHranaGuiGraf)polozka).Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                     float x = Math.Max((float)stred.X - (Math.Max(popisekBmp.Width / 2, tisk.Width / 2)), 0);
                     if (x + Math.Max(popisekBmp.Width, tisk.Width) >= rozmeryPlatnaPriblizeni.X)
                         x = (float)(rozmeryPlatnaPriblizeni.X - Math.Max(popisekBmp.Width, tisk.Width));
@@ -1675,7 +1675,7 @@ namespace Grafy
                 }
                 else if (zobrazitOhodnoceniHran)
                 {
-                    SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)((PolozkaHranaGuiGraf)polozka).Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                    SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)((PolozkaHranaGuiGraf)polozka).Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                     float x = Math.Max((float)stred.X - tisk.Width / 2, 0);
                     if (x + tisk.Width >= rozmeryPlatnaPriblizeni.X)
                         x = (float)(rozmeryPlatnaPriblizeni.X - 1 - tisk.Width);
@@ -1701,7 +1701,7 @@ namespace Grafy
                 Bitmap popisekBmp = vrchol.PopisekBitmap;
                 if (zobrazitOhodnoceniVrcholu)
                 {
-                    SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                    SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                     float x = Math.Max((float)vrchol.Poloha.X - (Math.Max(popisekBmp.Width / 2, tisk.Width / 2)), 0);
                     if (x + Math.Max(popisekBmp.Width, tisk.Width) >= rozmeryPlatnaPriblizeni.X)
                         x = (float)(rozmeryPlatnaPriblizeni.X - 1 - Math.Max(popisekBmp.Width, tisk.Width));
@@ -1728,7 +1728,7 @@ namespace Grafy
                     }
 
                     gr.DrawImageUnscaled(popisekBmp, (int)x, (int)y);
-                    gr.DrawString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont, gif.PopiskyBrush, ohodnoceniX, ohodnoceni);
+                    gr.DrawString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont, gif.PopiskyBrush, ohodnoceniX, ohodnoceni);
                 }
                 else
                 {
@@ -1747,7 +1747,7 @@ namespace Grafy
             }
             else if (zobrazitOhodnoceniVrcholu)
             {
-                SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                SizeF tisk = gr.MeasureString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                 float x = Math.Max((float)vrchol.Poloha.X - (tisk.Width / 2), 0);
                 if (x + tisk.Width >= rozmeryPlatnaPriblizeni.X)
                     x = (float)rozmeryPlatnaPriblizeni.X - tisk.Width;
@@ -1756,7 +1756,7 @@ namespace Grafy
                     y = (float)vrchol.Poloha.Y + gif.PrumerObrysKruhu + 2;
                 if (zvyraznit)
                     gr.FillRectangle(vyplnBrush, (int)x, (int)y, tisk.Width, tisk.Height);
-                gr.DrawString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont, gif.PopiskyBrush, x, y);
+                gr.DrawString(Math.Round(((VrcholDP)vrchol.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont, gif.PopiskyBrush, x, y);
             }
         }
 
@@ -1780,7 +1780,7 @@ namespace Grafy
             if (popisky)
             {
                 Bitmap popisekBmp = hrana.PopisekBitmap;
-                SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                 float x = Math.Max((float)stred.X - (Math.Max(popisekBmp.Width / 2, tisk.Width / 2)), 0);
                 if (x + Math.Max(popisekBmp.Width, tisk.Width) >= rozmeryPlatnaPriblizeni.X)
                     x = (float)(rozmeryPlatnaPriblizeni.X - Math.Max(popisekBmp.Width, tisk.Width));
@@ -1802,12 +1802,12 @@ namespace Grafy
                 gr.DrawImageUnscaled(popisekBmp, (int)x, (int)y);
                 //pokud je požadováno zobrazení ohodnocení
                 if (zobrazitOhodnoceniHran)
-                    gr.DrawString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont, gif.PopiskyBrush, ohodnoceniX, ohodnoceniY);
+                    gr.DrawString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont, gif.PopiskyBrush, ohodnoceniX, ohodnoceniY);
             }
             //pokud je požadováno zobrazení ohodnocení
             else if (zobrazitOhodnoceniHran)
             {
-                SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont);
+                SizeF tisk = gr.MeasureString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont);
                 float x = Math.Max((float)stred.X - (tisk.Width / 2), 0);
                 if (x + tisk.Width >= rozmeryPlatnaPriblizeni.X)
                     x = (float)(rozmeryPlatnaPriblizeni.X - 1 - tisk.Width);
@@ -1818,7 +1818,7 @@ namespace Grafy
                     y = (float)rozmeryPlatnaPriblizeni.Y - tisk.Height;
                 if (zvyraznit)
                     gr.FillRectangle(new SolidBrush(hranaPen.Color), (int)x, (int)y, tisk.Width, tisk.Height);
-                gr.DrawString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, 3).ToString(), gif.PopiskyFont, gif.PopiskyBrush, x, y);
+                gr.DrawString(Math.Round(((HranaDP)hrana.Polozka).Ohodnoceni, Konstanty.Zaokrouhlovani).ToString(), gif.PopiskyFont, gif.PopiskyBrush, x, y);
             }
         }
 

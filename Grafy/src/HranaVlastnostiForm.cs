@@ -24,7 +24,7 @@ namespace Grafy
             nazevTextBox.Text = nazev;
             // The shown weight is rounded to 3 decimals, e.g. 2.34567 shows as "2.346". Confirming
             // without editing therefore returns the rounded value, not the original.
-            ohodnoceniTextBox.Text = System.Math.Round(ohodnoceni, 3).ToString();
+            ohodnoceniTextBox.Text = System.Math.Round(ohodnoceni, Konstanty.Zaokrouhlovani).ToString();
             // The original endpoints are kept separately so that toggling the orientation can
             // restore them. The text boxes only show the current, possibly swapped, order.
             this.pocVrchol = pocVrchol;
