@@ -249,7 +249,7 @@ namespace Grafy
         /// <summary>
         /// Vykresli graf z pozadovaneho grafu descartovsych suradniciach
         /// </summary>
-        /// <param name="DPgraf">Graf, ktory ma byt vykresleny</param>
+        /// <param name="graf">Graf, ktory ma byt vykresleny</param>
         /// <param name="sirka">Sirka, v pixeloch, vo ktorej sa vykresleny graf ma zmestit</param>
         /// <param name="vyska">Vyska, v pixeloch, vo ktorej sa vykresleny graf ma zmestit</param>
         public abstract void NastavStav(GrafDP graf, PolozkaGuiGraf[] polozky, double sirka, double vyska, GrafickeInformaceGrafu gif);
@@ -594,7 +594,7 @@ namespace Grafy
                 }
                 // Example: vertices at (0,0) and (100,50) sum to (100,50). Divided by 2 points,
                 // that gives the centroid (50,25).
-                posun = posun / (double)bodyPosun.Length;
+                posun = posun / bodyPosun.Length;
                 // The cursor position is converted to client coordinates and the scroll offsets
                 // are added, giving a point on the canvas. Subtracting the centroid gives the
                 // shift that puts the centroid under the cursor.

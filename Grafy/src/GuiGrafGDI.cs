@@ -521,7 +521,7 @@ namespace Grafy
             }
 
             //pošle souřadnice myši na události OnGrafMouseMove
-            onGrafMouseMove(new GrafMouseMoveEventArgs(polohaKurzoru.X / (double)priblizeni, polohaKurzoru.Y / (double)priblizeni));
+            onGrafMouseMove(new GrafMouseMoveEventArgs(polohaKurzoru.X / priblizeni, polohaKurzoru.Y / priblizeni));
         }
 
         //Reaguje na kliknutí myši

@@ -266,8 +266,6 @@ namespace Grafy
             }
             else
             {
-                vektor = hrana.KoncovyVrchol.Poloha - hrana.PocatecniVrchol.Poloha;
-                vektor /= Math.Sqrt(Math.Pow(vektor.X, 2) + Math.Pow(vektor.Y, 2));
                 bodyKrivka[1] = pocatekPoz + (konecPoz - pocatekPoz) / 3;
                 bodyKrivka[2] = pocatekPoz + (konecPoz - pocatekPoz) / 3 * 2;
             }

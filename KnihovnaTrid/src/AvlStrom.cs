@@ -19,7 +19,7 @@ namespace KnihovnaTrid {
 
             // After an insert, the path from the new node's parent up to the root is rechecked,
             // and any node with balance of plus or minus 2 is rotated.
-            UzelAvlStromu<T> aktualniPrvek = prvek.Otec as UzelAvlStromu<T>;
+            UzelAvlStromu<T> aktualniPrvek = prvek.Otec;
             while (aktualniPrvek != null)
             {
                 int vyvazeni = vyvazeniStromu(aktualniPrvek);
@@ -28,7 +28,7 @@ namespace KnihovnaTrid {
                     vyvazStrom(aktualniPrvek, vyvazeni);
                 }
 
-                aktualniPrvek = aktualniPrvek.Otec as UzelAvlStromu<T>;
+                aktualniPrvek = aktualniPrvek.Otec;
             }
         }
 
@@ -77,7 +77,7 @@ namespace KnihovnaTrid {
                         }
                     }
 
-                    aktualniPrvek = aktualniPrvek.Otec as UzelAvlStromu<T>;
+                    aktualniPrvek = aktualniPrvek.Otec;
                 }
             }
             return prvek;
@@ -95,7 +95,7 @@ namespace KnihovnaTrid {
             if (prvek == null)
                 return 0;
             else
-                return vyskaPodstromu(prvek.PravySyn as UzelAvlStromu<T>) - vyskaPodstromu(prvek.LevySyn as UzelAvlStromu<T>);
+                return vyskaPodstromu(prvek.PravySyn) - vyskaPodstromu(prvek.LevySyn);
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace KnihovnaTrid {
             if (prvek.JeList())
                 return 1;
             else
-                return Math.Max(vyskaPodstromu(prvek.LevySyn as UzelAvlStromu<T>), vyskaPodstromu(prvek.PravySyn as UzelAvlStromu<T>)) + 1;
+                return Math.Max(vyskaPodstromu(prvek.LevySyn), vyskaPodstromu(prvek.PravySyn)) + 1;
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace KnihovnaTrid {
         {
             if(vyvazeni == 2)
             {
-                int rezimRotace = vyvazeniStromu(korenStromu.PravySyn as UzelAvlStromu<T> );
+                int rezimRotace = vyvazeniStromu(korenStromu.PravySyn);
                 // Right-right case: one left rotation. Right-left case, where the child's balance
                 // is -1: rotate the child right first.
                 if (rezimRotace == 1 || rezimRotace == 0)
@@ -132,12 +132,12 @@ namespace KnihovnaTrid {
                     levaRotace(korenStromu);
                 } else if(rezimRotace == -1)
                 {
-                    pravaRotace(korenStromu.PravySyn as UzelAvlStromu<T>);
+                    pravaRotace(korenStromu.PravySyn);
                     levaRotace(korenStromu);
                 }
             } else if (vyvazeni == -2)
             {
-                int rezimRotace = vyvazeniStromu(korenStromu.LevySyn as UzelAvlStromu<T>);
+                int rezimRotace = vyvazeniStromu(korenStromu.LevySyn);
                 // The same cases mirrored: left-left needs one right rotation, and left-right
                 // rotates the child left first.
                 if (rezimRotace == -1 || rezimRotace == 0)
@@ -146,7 +146,7 @@ namespace KnihovnaTrid {
                 }
                 else if (rezimRotace == 1)
                 {
-                    levaRotace(korenStromu.LevySyn as UzelAvlStromu<T>);
+                    levaRotace(korenStromu.LevySyn);
                     pravaRotace(korenStromu);
                 }
             }
@@ -160,7 +160,7 @@ namespace KnihovnaTrid {
         {
             // Precondition: the right child exists. It takes the old root's place under the old
             // root's parent.
-            UzelAvlStromu<T> novyKoren = staryKoren.PravySyn as UzelAvlStromu<T>;
+            UzelAvlStromu<T> novyKoren = staryKoren.PravySyn;
 
             if (staryKoren.Otec != null)
             {
@@ -199,7 +199,7 @@ namespace KnihovnaTrid {
         protected void pravaRotace(UzelAvlStromu<T> staryKoren)
         {
             // Precondition: the left child exists. This is the mirror of levaRotace.
-            UzelAvlStromu<T> novyKoren = staryKoren.LevySyn as UzelAvlStromu<T>;
+            UzelAvlStromu<T> novyKoren = staryKoren.LevySyn;
             
             if (staryKoren.Otec != null)
             {

@@ -142,11 +142,11 @@ namespace KnihovnaTrid
                 {
                     if (prvek.Polozka.CompareTo(aktualniPrvek.Polozka) < 0)
                     {
-                        aktualniPrvek = aktualniPrvek.LevySyn as UzelBvs<T>;
+                        aktualniPrvek = aktualniPrvek.LevySyn;
                     }
                     else
                     {
-                        aktualniPrvek = aktualniPrvek.PravySyn as UzelBvs<T>;
+                        aktualniPrvek = aktualniPrvek.PravySyn;
                     }
                 }
                 else
@@ -210,7 +210,7 @@ namespace KnihovnaTrid
                     nahradnik = prvek.LevySyn;
                     while (nahradnik.PravySyn != null)
                     {
-                        nahradnik = nahradnik.PravySyn as UzelBvs<T>;
+                        nahradnik = nahradnik.PravySyn;
                     }
                 }
                 else
@@ -218,7 +218,7 @@ namespace KnihovnaTrid
                     nahradnik = prvek.PravySyn;
                     while (nahradnik.LevySyn != null)
                     {
-                        nahradnik = nahradnik.LevySyn as UzelBvs<T>;
+                        nahradnik = nahradnik.LevySyn;
                     }
                 }
 

@@ -83,7 +83,7 @@ namespace KnihovnaTrid
 
         public static Bod FromPoint(Point point)
         {
-            return new Bod((double)point.X, (double)point.Y);
+            return new Bod(point.X, point.Y);
         }
 
         public static Bod FromPointF(PointF point)
